@@ -25,7 +25,7 @@ public class ItemConversion
 	/// <summary>
 	/// Constructing a conversion registers it with the output item.
 	/// </summary>
-	public ItemConversion(OutputItem outputItem) => outputItem.Conversions.Add(this);
+	public ItemConversion(Item outputItem) => outputItem.Conversions.Add(this);
 
 	internal class ConversionConfig
 	{

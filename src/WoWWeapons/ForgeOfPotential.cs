@@ -59,7 +59,7 @@ namespace WowWeapons
 
             { 5, new HashSet<string> { "BlackBow_TCA", "Doomhammer_TCA", "Gorehowl_TCA",
                 "Gressil_TCA", "Kingsfall_TCA", "KingsfallAnarchy_TCA",
-                "MoM_TCA", "Shadowsedge_TCA", "FoD_TCA", "THC_TCA" } },
+                "MoM_TCA", "ShadowsEdge_TCA", "FoD_TCA", "THC_TCA" } },
 
             { 6, new HashSet<string> { "Thunderfury_TCA", "Sulfuras_TCA", "AtieshMage_TCA",
                 "AtieshWarlock_TCA", "Bulwark_TCA", "ValajarAxes_TCA", "Fangs_TCA",
@@ -68,7 +68,7 @@ namespace WowWeapons
 
             { 7, new HashSet<string> { "Frostmourne_TCA", "Frostmourne1H_TCA", "BladesoftheFallenPrince_TCA",
                 "Shadowmourne_TCA", "Rimebringer_TCA", "Ashbringer_TCA", "Thoridal_TCA",
-                "Warglaives_TCA", "WarglaveRight_TCA", "WarglaiveLeft_TCA", "AegisofDamnation_TCA" } },
+                "Warglaives_TCA", "WarglaiveRight_TCA", "WarglaiveLeft_TCA", "AegisofDamnation_TCA" } },
         };
 
         /// <summary>tier -> set of armor prefab names that belong in that tier</summary>
