@@ -1218,6 +1218,8 @@ namespace WowWeapons
             Config.Save();
         }
 
+        private FileSystemWatcher? _watcher;
+
         /// <summary>
         /// This starts watching the plugin's config file so that hand edits on disk take effect
         /// without a restart. It runs last in Awake, after every entry is bound, so a reload can
@@ -1227,7 +1229,8 @@ namespace WowWeapons
         {
             // The watcher is filtered to this plugin's own config file name, so edits to other
             // configs in the same folder do not trigger a reload.
-            FileSystemWatcher watcher = new(Paths.ConfigPath, ConfigFileName);
+            // The plugin holds the watcher, so a garbage collection doesn't end the watching.
+            FileSystemWatcher watcher = _watcher = new(Paths.ConfigPath, ConfigFileName);
             watcher.Changed += ReadConfigValues;
             watcher.Created += ReadConfigValues;
             watcher.Renamed += ReadConfigValues;
