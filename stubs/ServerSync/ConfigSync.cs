@@ -7,14 +7,15 @@ namespace ServerSync
 {
 	public class ConfigSync
 	{
-		public readonly string Name;
 		public string DisplayName;
 		public string CurrentVersion;
 		public string MinimumRequiredVersion;
 		public readonly List<OwnConfigEntryBase> allConfigs = new();
 		public ConfigEntryBase LockingConfig;
 
-		public ConfigSync(string name) => Name = name;
+		public ConfigSync(string name)
+		{
+		}
 
 		public SyncedConfigEntry<T> AddConfigEntry<T>(ConfigEntry<T> configEntry)
 		{

@@ -82,11 +82,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 	}
 
@@ -138,7 +134,7 @@ namespace UnityEngine
 		public static string GetString(string key, string defaultValue) => defaultValue;
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public Audio.AudioMixerGroup outputAudioMixerGroup;
 	}
