@@ -1,11 +1,10 @@
 // Stand-in for BepInEx, the game's mod loader, which can't be had here: the plug-in attribute and
-// base class, the config folder that the host sets, the synchronizing object and the log sources.
+// base class (its Config), the config folder that the host sets, the synchronizing object and the log sources.
 using System;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
 using BepInEx.Configuration;
-using BepInEx.Logging;
 using UnityEngine;
 
 namespace BepInEx
@@ -16,11 +15,9 @@ namespace BepInEx
 		public BepInPlugin(string GUID, string Name, string Version)
 		{
 			this.GUID = GUID;
-			this.Name = Name;
 		}
 
 		public string GUID { get; }
-		public string Name { get; }
 	}
 
 	public abstract class BaseUnityPlugin : MonoBehaviour
@@ -29,11 +26,9 @@ namespace BepInEx
 		{
 			BepInPlugin info = GetType().GetCustomAttribute<BepInPlugin>()!;
 			Config = new ConfigFile(Path.Combine(Paths.ConfigPath, info.GUID + ".cfg"));
-			Logger = Logging.Logger.CreateLogSource(info.Name);
 		}
 
 		public ConfigFile Config { get; }
-		protected ManualLogSource Logger { get; }
 	}
 
 	public static class Paths
