@@ -101,4 +101,15 @@ public class ForgeTests
 		Assert.Equal(0, GameFixture.Count(player, "Frostmourne_TCA"));
 		Assert.Equal((50, 2), (GameFixture.Count(player, "FlametalNew"), GameFixture.Count(player, "Upgrader7Weapon")));
 	}
+
+	[Fact]
+	public void ForgeRoll_AnUpgradeWhoseResourcesAreGoneIsNeitherRolledNorCharged()
+	{
+		WowWeaponsPlugin.forgeUpgradeSuccessChance.Value = 100f;
+		(Player player, InventoryGui gui) = Upgrade();
+		player.GetInventory().m_inventory.RemoveAll(i => i.m_dropPrefab.name == "Upgrader7Weapon");
+		gui.DoCrafting(player);
+		Assert.Equal((1, 2, 3), Crafted(player));
+		Assert.Equal((50, 50), (GameFixture.Count(player, "FlametalNew"), GameFixture.Count(player, "FrozenFuel")));
+	}
 }

@@ -70,6 +70,12 @@ namespace WowWeapons
             long crafterId = player.GetPlayerID();
             string crafterName = player.GetPlayerName();
             bool cheated = inventory.ItemCheated(recipe.m_resources, -1, true) || player.NoCostCheat();
+            // As vanilla does, an upgrade whose resources are no longer all in the inventory is
+            // neither rolled nor charged.
+            if (!freeCrafting && !player.HaveRequirements(recipe, false, upgradedQuality))
+            {
+                return false;
+            }
 
             // Unequip first so the player holds no reference to an item that is about to leave the
             // inventory.

@@ -1,6 +1,7 @@
 // Stand-in for the game's characters, hits and attacks (global namespace), which can't be had
 // here: health, stamina and eitr are plain numbers, and the animator keeps what it is told.
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 
@@ -95,6 +96,14 @@ public class Player : Humanoid
 	public string GetPlayerName() => name;
 
 	public void Message(MessageHud.MessageType type, string msg) => Debug.Log(msg);
+
+	public bool HaveRequirements(Recipe recipe, bool discover, int qualityLevel, int amount = 1)
+	{
+		foreach (Piece.Requirement requirement in recipe.m_resources)
+			if (m_inventory.m_inventory.Where(i => i.m_shared.m_name == requirement.m_resItem.m_itemData.m_shared.m_name).Sum(i => i.m_stack) < requirement.GetAmount(qualityLevel) * amount)
+				return false;
+		return true;
+	}
 
 	public void ConsumeResources(Piece.Requirement[] requirements, int qualityLevel, int itemQuality = -1, int multiplier = 1)
 	{
