@@ -20,11 +20,6 @@ public enum CraftingTable
 public enum PieceType
 {
 	Smelter,
-	BlastFurnace,
-	Kiln,
-	Windmill,
-	SpinningWheel,
-	EitrRefinery,
 	Custom,
 }
 
@@ -56,9 +51,9 @@ public class CraftingStationList
 [PublicAPI]
 public class RequiredResourceList
 {
-	public readonly List<(string ItemName, int Amount, int Quality)> Requirements = new();
+	public readonly List<(string ItemName, int Amount)> Requirements = new();
 
-	public void Add(string itemName, int amount, int quality = 0) => Requirements.Add((itemName, amount, quality));
+	public void Add(string itemName, int amount, int quality = 0) => Requirements.Add((itemName, amount));
 }
 
 [PublicAPI]
@@ -136,7 +131,7 @@ public class Item
 
 		foreach (ItemConversion conversion in Conversions)
 		{
-			Smelter? smelter = ZNetScene.instance.GetPrefab(conversion.Piece == PieceType.Custom ? conversion.Custom : PiecePrefab(conversion.Piece))?.GetComponent<Smelter>();
+			Smelter? smelter = ZNetScene.instance.GetPrefab(conversion.Piece == PieceType.Custom ? conversion.Custom : "smelter")?.GetComponent<Smelter>();
 			ItemDrop? input = objectDB.GetItemPrefab(conversion.Input)?.GetComponent<ItemDrop>();
 			if (smelter is null || input is null)
 			{
@@ -181,15 +176,5 @@ public class Item
 		CraftingTable.BlackForge => "blackforge",
 		CraftingTable.MageTable => "piece_magetable",
 		_ => null,
-	};
-
-	private static string PiecePrefab(PieceType piece) => piece switch
-	{
-		PieceType.Smelter => "smelter",
-		PieceType.BlastFurnace => "blastfurnace",
-		PieceType.Kiln => "charcoal_kiln",
-		PieceType.Windmill => "windmill",
-		PieceType.SpinningWheel => "piece_spinningwheel",
-		_ => "eitrrefinery",
 	};
 }
