@@ -278,7 +278,7 @@ namespace WowWeapons
             // ── Frostmourne ───────────────────────────────────────────────────
             var frostmourneDef = new ItemManager.Item("wowweapons", "Frostmourne_TCA", "assets");
             frostmourneDef.Name.English("Frostmourne");
-            frostmourneDef.Description.English("Pale blue runes shimmer across impossibly cold steel. From within the blade itself, you hear whispering.");
+            frostmourneDef.Description.English(FrostmourneBaseDescription);
             frostmourneDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             frostmourneDef.RequiredItems.Add("FlametalNew", 40, 0);
             frostmourneDef.RequiredItems.Add("DragonTear", 5, 0);
@@ -298,7 +298,7 @@ namespace WowWeapons
             // ── Frostmourne - One Hand ────────────────────────────────────────
             var frostmourneOneHandDef = new ItemManager.Item("wowweapons", "Frostmourne1H_TCA", "assets");
             frostmourneOneHandDef.Name.English("Frostmourne - One Hand");
-            frostmourneOneHandDef.Description.English("Pale blue runes shimmer across impossibly cold steel. From within the blade itself, you hear whispering.");
+            frostmourneOneHandDef.Description.English(FrostmourneOneHandBaseDescription);
             frostmourneOneHandDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             frostmourneOneHandDef.RequiredItems.Add("FlametalNew", 40, 0);
             frostmourneOneHandDef.RequiredItems.Add("DragonTear", 5, 0);
@@ -338,7 +338,7 @@ namespace WowWeapons
             // ── Shadowmourne ──────────────────────────────────────────────────
             var shadowmourneDef = new ItemManager.Item("wowweapons", "Shadowmourne_TCA", "assets");
             shadowmourneDef.Name.English("Shadowmourne");
-            shadowmourneDef.Description.English("A monstrous runeaxe born of sacred and corrupt powers to rival Frostmourne. Host of a thousand dead souls.");
+            shadowmourneDef.Description.English(ShadowmourneBaseDescription);
             shadowmourneDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             // This needs a crafted Shadow's Edge as an ingredient, which in turn needs Light's
             // Vengeance. Crafting Shadowmourne therefore means crafting all three in order, and
@@ -361,7 +361,7 @@ namespace WowWeapons
             // ── Shadow's Edge ─────────────────────────────────────────────────
             var shadowsEdgeDef = new ItemManager.Item("wowweapons", "ShadowsEdge_TCA", "assets");
             shadowsEdgeDef.Name.English("Shadow's Edge");
-            shadowsEdgeDef.Description.English("Every soul it claims brings it closer to perfection.");
+            shadowsEdgeDef.Description.English(ShadowsEdgeBaseDescription);
             shadowsEdgeDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             // Light's Vengeance is consumed here. It is made at the plain Forge, which makes it
             // the entry point of this BlackForge chain.
@@ -417,7 +417,7 @@ namespace WowWeapons
             // ── Rimebringer ───────────────────────────────────────────────────
             var rimebringerDef = new ItemManager.Item("wowweapons", "Rimebringer_TCA", "assets");
             rimebringerDef.Name.English("Rimebringer");
-            rimebringerDef.Description.English("The harbinger of the icy winds.");
+            rimebringerDef.Description.English(RimebringerBaseDescription);
             rimebringerDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             rimebringerDef.RequiredItems.Add("FlametalNew", 20, 0);
             rimebringerDef.RequiredItems.Add("Iron", 20, 0);
@@ -437,7 +437,7 @@ namespace WowWeapons
             // ── Warglaives of Azzinoth ────────────────────────────────────────
             var warglaiveRightSubDef = new ItemManager.Item("wowweapons", "WarglaiveRight_TCA", "assets");
             warglaiveRightSubDef.Name.English("Warglaive of Azzinoth - Right");
-            warglaiveRightSubDef.Description.English("The right hand of the Betrayer.");
+            warglaiveRightSubDef.Description.English(WarglaiveRightBaseDescription);
             warglaiveRightSubDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             warglaiveRightSubDef.RequiredItems.Add("FlametalNew", 15, 0);
             warglaiveRightSubDef.RequiredItems.Add("GemstoneGreen", 2, 0);
@@ -456,7 +456,7 @@ namespace WowWeapons
 
             var warglaiveLeftSubDef = new ItemManager.Item("wowweapons", "WarglaiveLeft_TCA", "assets");
             warglaiveLeftSubDef.Name.English("Warglaive of Azzinoth - Left");
-            warglaiveLeftSubDef.Description.English("The left hand of the Betrayer.");
+            warglaiveLeftSubDef.Description.English(WarglaiveLeftBaseDescription);
             warglaiveLeftSubDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             warglaiveLeftSubDef.RequiredItems.Add("FlametalNew", 15, 0);
             warglaiveLeftSubDef.RequiredItems.Add("GemstoneGreen", 2, 0);
@@ -475,7 +475,7 @@ namespace WowWeapons
 
             var warglaivesDef = new ItemManager.Item("wowweapons", "Warglaives_TCA", "assets");
             warglaivesDef.Name.English("Warglaives of Azzinoth");
-            warglaivesDef.Description.English("You are not prepared!");
+            warglaivesDef.Description.English(WarglaivesBaseDescription);
             warglaivesDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             // Both halves are consumed to make the combined item. The combined item's own upgrade
             // cost is set separately and does not refund either half.
@@ -673,7 +673,7 @@ namespace WowWeapons
             // ── Doomhammer ────────────────────────────────────────────────────
             var doomhammerDef = new ItemManager.Item("wowweapons", "Doomhammer_TCA", "assets");
             doomhammerDef.Name.English("Doomhammer");
-            doomhammerDef.Description.English("A stranger will raise the hammer high, and with it justice shall reign.");
+            doomhammerDef.Description.English(DoomhammerBaseDescription);
             doomhammerDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             doomhammerDef.RequiredItems.Add("Iron", 15, 0);
             doomhammerDef.RequiredItems.Add("Thunderstone", 10, 0);
@@ -693,7 +693,7 @@ namespace WowWeapons
             // ── Gorehowl ──────────────────────────────────────────────────────
             var gorehowlDef = new ItemManager.Item("wowweapons", "Gorehowl_TCA", "assets");
             gorehowlDef.Name.English("Gorehowl");
-            gorehowlDef.Description.English("The axe of Grom Hellscream has sown terror across hundreds of battlefields. In his son's hands, it was no different.");
+            gorehowlDef.Description.English(GorehowlBaseDescription);
             gorehowlDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             gorehowlDef.RequiredItems.Add("Iron", 30, 0);
             gorehowlDef.RequiredItems.Add("Bronze", 10, 0);
@@ -1037,7 +1037,7 @@ namespace WowWeapons
             // ── Fangs of the Father ───────────────────────────────────────────
             var fangsDef = new ItemManager.Item("wowweapons", "Fangs_TCA", "assets");
             fangsDef.Name.English("Fangs of the Father");
-            fangsDef.Description.English("The madness and fury of the Aspect of Death churn within these daggers. As horrifying as they are powerful.");
+            fangsDef.Description.English(FangsBaseDescription);
             fangsDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             fangsDef.RequiredItems.Add("FaderDrop", 1, 0);
             fangsDef.RequiredItems.Add("FlametalNew", 20, 0);
@@ -1057,7 +1057,7 @@ namespace WowWeapons
             // ── Sulfuras, Hand of Ragnaros ────────────────────────────────────
             var sulfurasDef = new ItemManager.Item("wowweapons", "Sulfuras_TCA", "assets");
             sulfurasDef.Name.English("Sulfuras, Hand of Ragnaros");
-            sulfurasDef.Description.English("The fury of the Firelord made manifest.");
+            sulfurasDef.Description.English(SulfurasBaseDescription);
             sulfurasDef.Crafting.Add(ItemManager.CraftingTable.BlackForge, 1);
             sulfurasDef.RequiredItems.Add("FlametalNew", 20, 0);
             sulfurasDef.RequiredItems.Add("MoltenCore", 4, 0);
