@@ -58,10 +58,10 @@ internal static class BowSecondary_Input_Patch
 		float pct = DrawPercent(__instance, weapon, sec);
 		BowSecondaryDraw.livePct = pct;
 
-		float drainOut = sec.m_drawStaminaDrain;
+		float baseDrain = sec.m_drawStaminaDrain;
 		// Holding at full charge costs half the stamina drain.
-		if (pct >= 1f) drainOut *= 0.5f;
-		float drain = drainOut + drainOut * __instance.GetEquipmentAttackStaminaModifier();
+		if (pct >= 1f) baseDrain *= 0.5f;
+		float drain = baseDrain + baseDrain * __instance.GetEquipmentAttackStaminaModifier();
 		__instance.m_seman.ModifyAttackStaminaUsage(drain, ref drain, true);
 		bool staminaOk = drain <= 0f || __instance.HaveStamina();
 		bool eitrOk = sec.m_drawEitrDrain <= 0f || __instance.HaveEitr();
