@@ -32,6 +32,6 @@ public class ItemConversion
 		public ConfigEntry<string> input = null!;
 		public ConfigEntry<PieceType> piece = null!;
 		public ConfigEntry<string> customPiece = null!;
-		public string? activePiece = null!;
+		public string? activePiece = null;
 	}
 }
